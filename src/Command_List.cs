@@ -158,6 +158,24 @@ namespace Console_WP7
         public void Set_Nbr_Mot_Commande(String[] Commande){ nbr_Mot_Commande = Commande.Length; }
         public String Get_Resultat_Commande(){ return Resultat_Commande; }
 
+        /// <summary>
+        /// The message of echo: the words from Commande[1] up to the word holding ">>" (that word
+        /// and the rest are the target file), joined with single spaces. The first "ouverture"
+        /// characters open the message ("(" or "('"); the parentheses and quotes left in the words
+        /// are removed, so "(Hello)" "World)" gives "Hello World".
+        /// </summary>
+        public string Get_StringParenthese(int ouverture, String[] Commande)
+        {
+            int fin = positionCommandeCreationFichier > 0 ? positionCommandeCreationFichier : Commande.Length;
+            string message = String.Join(" ", Commande, 1, fin - 1);
+
+            if (message.Length >= ouverture)
+            {
+                message = message.Substring(ouverture);
+            }
+            return message.Replace("(", "").Replace(")", "").Replace("'", "");
+        }
+
         public string GetIdDevice()
         {
             object ANID;
@@ -1503,9 +1521,9 @@ namespace Console_WP7
 
 
 
-                            // The current position is prepended unless the name holds both '\' and
-                            // '/'.
-                            if (Commande[1].Contains("\\") == false || Commande[1].Contains("/") == false)
+                            // The current position is prepended when the name holds neither '\'
+                            // nor '/'.
+                            if (Commande[1].Contains("\\") == false && Commande[1].Contains("/") == false)
                             { Commande[1] = GetPositionActuelStore() + Commande[1].ToLower(); }
 
                             try
@@ -1638,9 +1656,9 @@ namespace Console_WP7
 
                     Commande[0] = Commande[0].Replace("\n", "");
 
-                    // The current position is prepended unless the joined name holds both '\' and
-                    // '/'.
-                    if (Commande[0].Contains("\\") == false || Commande[0].Contains("/") == false)
+                    // The current position is prepended when the joined name holds neither '\'
+                    // nor '/'.
+                    if (Commande[0].Contains("\\") == false && Commande[0].Contains("/") == false)
                     { Commande[0] = GetPositionActuelStore() + Commande[0]; }
 
                     try
@@ -1957,7 +1975,7 @@ namespace Console_WP7
             TextBlock des;
 
             string[] titre = { "alias", "cd", "cls", "copy", "del", "delete", "device", "device get", "dir", "echo", "edit", "erase", "help", "ipconfig", "quit", "md", 
-                                 "ping", "pwd", "rmdir", "root",  "root get", "start", "system phone", "tracert", "type"};
+                                 "ping", "pwd", "rmdir", "root",  "root get", "start", "system", "system phone", "tracert", "type"};
 
             string[] descriptif = {"get the complete alias for the functions",
                                       "Change the current directory",

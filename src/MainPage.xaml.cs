@@ -116,6 +116,7 @@ namespace Console_WP7
             // This keeps it as the last item after the echo line.
             LB_Console.Items.Remove(TB_CLignoteur);
             LB_Console.Items.Add("Succes File Edition\n\n" + TX_MenuEdit.Text);
+            LB_Console.Items.Add(new TextBlock());
             LB_Console.Items.Add(TB_CLignoteur);
             TX_MenuEdit.Text = "";
             // Hides the edit overlay and disables it again, reversing ShowEditCommand. Opacity
@@ -309,6 +310,108 @@ namespace Console_WP7
                 executeCommandeDos();
                 this.LB_Console.Focus();
             }
+        }
+
+        /// <summary>
+        /// Runs the line of ttbx_Command. MainPage answers help, cls, quit, ping, tracert and
+        /// ipconfig itself, and hands every other word to Command_List. The result is followed by
+        /// a new echo line and the cursor, and the text box is cleared only after, so the echo of
+        /// the command just run stays.
+        /// </summary>
+        private void executeCommandeDos()
+        {
+            object resultat = null;
+            CommandBlock = ttbx_Command.Text.Split(' ');
+
+            // The newest command goes in the slot after the last one; when the ten are full the
+            // oldest goes. The up arrow's first press then reads PositionSauvegardeCommande.
+            if (ttbx_Command.Text.Length > 0)
+            {
+                if (SauvegardeCommande[PositionSauvegardeCommande].Length > 0)
+                {
+                    PositionSauvegardeCommande++;
+                }
+                if (PositionSauvegardeCommande == 10)
+                {
+                    Array.Copy(SauvegardeCommande, 1, SauvegardeCommande, 0, 9);
+                    PositionSauvegardeCommande = 9;
+                }
+                SauvegardeCommande[PositionSauvegardeCommande] = ttbx_Command.Text;
+                choixPositionSauvegardeCommande = PositionSauvegardeCommande + 1;
+            }
+
+            switch (CommandBlock[0].ToLower())
+            {
+                case "help":
+                    resultat = NouvelleCommande.HelpMenu();
+                    break;
+
+                case "cls":
+                    LB_Console.Items.Clear();
+                    break;
+
+                case "quit":
+                    new Microsoft.Xna.Framework.Game().Exit();
+                    break;
+
+                case "ping":
+                    // The answer comes later, in webClient_OpenReadCompleted
+                    if (CommandBlock.Length > 1)
+                    {
+                        requetePing(String.Join(" ", CommandBlock, 1, CommandBlock.Length - 1));
+                    }
+                    else
+                    {
+                        resultat = "Command no complete, please tape\n" + "'help' for more informations";
+                    }
+                    break;
+
+                case "tracert":
+                case "ipconfig":
+                    resultat = "This function is only on the FULL VERSION, please go on the market place";
+                    break;
+
+                default:
+                    NouvelleCommande.Execute_Command(CommandBlock);
+                    if (NouvelleCommande.Flag_AfficheHelpMenuFonction == true)
+                    {
+                        resultat = NouvelleCommande.HelpFonctionGrid;
+                        NouvelleCommande.Flag_AfficheHelpMenuFonction = false;
+                    }
+                    else if (NouvelleCommande.getModeEditionFichier() == true)
+                    {
+                        ShowEditCommand(NouvelleCommande.Get_Resultat_Commande());
+                        NouvelleCommande.setModeEditionFichier(false);
+                    }
+                    else
+                    {
+                        resultat = NouvelleCommande.Get_Resultat_Commande();
+                    }
+                    break;
+            }
+
+            if (resultat != null)
+            {
+                LB_Console.Items.Add(resultat);
+            }
+            LB_Console.Items.Add(new TextBlock());
+            LB_Console.Items.Add(TB_CLignoteur);
+            LB_Console.ScrollIntoView(LB_Console.Items[LB_Console.Items.Count - 1]);
+            ttbx_Command.Text = "";
+
+            // The command has run: the list and the buttons come back as the XAML has them
+            LB_Console.MaxHeight = 494;
+            LB_Console.Height = double.NaN;
+            buttonF2.IsEnabled = true;
+            ButtonEnter.IsEnabled = true;
+            Vrai_BoutonHaut.IsEnabled = true;
+            VraiBoutonBas.IsEnabled = true;
+            buttonF2.Opacity = 1;
+            Vrai_BoutonHaut.Opacity = 0.01;
+            VraiBoutonBas.Opacity = 0.01;
+            imageFlecheBas.Opacity = 1;
+            imageFlecheHaut.Opacity = 1;
+            ButtonEnter.Opacity = 1;
         }
 
         private void LB_Console_SelectionChanged(object sender, SelectionChangedEventArgs e)
