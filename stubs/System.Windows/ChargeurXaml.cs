@@ -35,10 +35,6 @@ namespace System.Windows
                 if (nom == "Name")
                 {
                     page.Noms[attribut.Value] = element;
-                    if (element is FrameworkElement)
-                    {
-                        ((FrameworkElement)element).Name = attribut.Value;
-                    }
                     continue;
                 }
                 if (attribut.IsNamespaceDeclaration || attribut.Name.Namespace == X || nom.Contains(".") || attribut.Value.StartsWith("{"))

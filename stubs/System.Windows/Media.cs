@@ -8,14 +8,10 @@ namespace System.Windows.Media
 {
     public class Brush { }
 
+    // Nothing is painted, so the brush keeps no colour
     public class SolidColorBrush : Brush
     {
-        public Color Color { get; set; }
-
-        public SolidColorBrush(Color color)
-        {
-            Color = color;
-        }
+        public SolidColorBrush(Color color) { }
     }
 
     public struct Color

@@ -61,7 +61,6 @@ namespace System.Windows
         // The names of a loaded XAML, held by its root
         internal Dictionary<string, object> Noms = new Dictionary<string, object>();
 
-        public string Name { get; set; }
         public double Width { get; set; } = double.NaN;
         public double Height { get; set; } = double.NaN;
         public double MaxHeight { get; set; } = double.PositiveInfinity;
