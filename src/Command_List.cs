@@ -366,6 +366,11 @@ namespace Console_WP7
                 {
                     MessageBox.Show("Echec get and write media files in isolatedStorage\n" + e.Message);
                 }
+                catch (ArgumentException e)
+                {
+                    // A media name with a character not allowed in file names, such as '?' or ':'
+                    MessageBox.Show("Echec get and write media files in isolatedStorage\n" + e.Message);
+                }
 
         }
 
@@ -391,7 +396,7 @@ namespace Console_WP7
                     // to "Succes create file". Any other message reports a write.
                     if (ResultatParenthese == " ")
                     {
-                        ResultatParenthese = "Succes create file";
+                        Resultat_Commande = "Succes create file";
                     }
                     else if (ResultatParenthese != " ")
                     {
@@ -652,8 +657,9 @@ namespace Console_WP7
                         char c1 = ' ';
 
                         //get first String commande letter
-                        c1 = Commande[1][0];
-                        char c2 = Commande[1][Commande[1].Length -1];
+                        // A second space after "echo" leaves the first word empty
+                        c1 = Commande[1].Length > 0 ? Commande[1][0] : ' ';
+                        char c2 = Commande[1].Length > 0 ? Commande[1][Commande[1].Length -1] : ' ';
 
                         //If there are no ( or )
                         if (c1.Equals('(') == false)
@@ -662,7 +668,7 @@ namespace Console_WP7
                             // open one, so that Get_StringParenthese below can find its text.
                             Commande[1] = '(' + Commande[1];
                         }
-                        if (c1.Equals(')') == false)
+                        if (c2.Equals(')') == false)
                         {
                             Commande[1] = Commande[1] +')';
 
@@ -769,7 +775,7 @@ namespace Console_WP7
                                 char c1 = Commande[1][Commande[1].Length - 1];
                                 char c2 = Commande[1][Commande[1].Length - 2];
 
-                                if (c1 != '/' || c1 != '\\')
+                                if (c1 != '/' && c1 != '\\')
                                 {
                                     Commande[1] = Commande[1] + '\\';
                                 }
@@ -884,7 +890,7 @@ namespace Console_WP7
                                 c1 = Commande[1][Commande[1].Length - 1];
                             }
 
-                            if (c1 != '\\' || c1 != '/')
+                            if (c1 != '\\' && c1 != '/')
                             {
                                 incrementation++;
                             }
@@ -1098,7 +1104,7 @@ namespace Console_WP7
                                 if (path.Contains(Commande[1].ToLower()) == false)
                                 {
                                     //sub directory
-                                    path = path + "\\" + paths;
+                                    path = path + "\\" + Path.GetFileName(paths);
 
                                 }
 
@@ -1122,6 +1128,10 @@ namespace Console_WP7
                             Resultat_Commande = "Error, Echec copy file\n" + e.Message + "try with the complete 'path' ";
                         }
                         catch (System.IO.FileNotFoundException e)
+                        {
+                            Resultat_Commande = "Error, Echec copy file\n" + e.Message + "try with the complete 'path' ";
+                        }
+                        catch (ArgumentException e)
                         {
                             Resultat_Commande = "Error, Echec copy file\n" + e.Message + "try with the complete 'path' ";
                         }
@@ -1154,9 +1164,9 @@ namespace Console_WP7
                     }
                     else
                     {
-                        // Only the words between the first and last are joined here. A trailing
-                        // word is left out of the file name.
-                        for (int i = 2; i < Commande.Length - 1; i++)
+                        // The later words are joined to the first with no separator, so a name
+                        // split by spaces is rebuilt as one word.
+                        for (int i = 2; i < Commande.Length; i++)
                         {
                             //replace "\n" by space for concatenante the path 
                             Commande[1] = Commande[1] + Commande[i].Replace("\n","");
@@ -1438,7 +1448,7 @@ namespace Console_WP7
                     }
                     else
                     {
-                        for (int i = 2; i < Commande.Length - 1; i++)
+                        for (int i = 2; i < Commande.Length; i++)
                         {
                             Commande[1] = Commande[1] + Commande[i].ToLower().Replace("\n","");
 
@@ -1874,7 +1884,7 @@ namespace Console_WP7
 
                 case NetworkInterfaceType.MobileBroadbandGsm:
                     connection = true;
-                    typeConnexion = "VDSL";
+                    typeConnexion = "Broadband Gsm";
 
 
 

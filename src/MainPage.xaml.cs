@@ -54,9 +54,8 @@ namespace Console_WP7
         string[] SauvegardeCommande=new string [10];
         int PositionSauvegardeCommande;
         /// <summary>
-        /// Index into SauvegardeCommande used by the up and down arrows. It starts at zero, so the
-        /// first press of the up arrow reads slot -1 and lands in the IndexOutOfRangeException
-        /// handler.
+        /// Index into SauvegardeCommande used by the up and down arrows. It starts at zero, and the
+        /// up arrow steps back only while it is above zero.
         /// </summary>
         int choixPositionSauvegardeCommande;
         #endregion
@@ -84,7 +83,8 @@ namespace Console_WP7
         
         private void DeviceStatus_KeyboardDeployedChanged(object sender, EventArgs e)
         {
-                    LB_Console.Margin = new Thickness(20, 6, 18, 0);
+                    // The event comes on a background thread, so the list is changed on the UI thread
+                    this.Dispatcher.BeginInvoke(() => LB_Console.Margin = new Thickness(20, 6, 18, 0));
         }
 
         /// <summary>
@@ -233,7 +233,7 @@ namespace Console_WP7
         {
             try
             {
-                if (SauvegardeCommande[choixPositionSauvegardeCommande - 1].Length > 0)
+                if (choixPositionSauvegardeCommande > 0 && SauvegardeCommande[choixPositionSauvegardeCommande - 1].Length > 0)
                 {
                     choixPositionSauvegardeCommande--;;
                 }
@@ -250,7 +250,7 @@ namespace Console_WP7
             }
             catch (IndexOutOfRangeException)
             {
-                // Reading slot -1 throws, and this puts the index back within range.
+                // The test above keeps slot -1 from being read, so slot 0 no longer lands here.
                 choixPositionSauvegardeCommande++;
             }
         } 
@@ -262,7 +262,7 @@ namespace Console_WP7
         {
             try
             {
-                if (SauvegardeCommande[choixPositionSauvegardeCommande + 1].Length > 0)
+                if (choixPositionSauvegardeCommande < 9 && SauvegardeCommande[choixPositionSauvegardeCommande + 1].Length > 0)
                 {
                     choixPositionSauvegardeCommande++;
                 }
@@ -278,7 +278,8 @@ namespace Console_WP7
             }
             catch (IndexOutOfRangeException)
             {
-                // Reading past slot 9 throws, and this undoes the increment.
+                // Reading slot 10, where a full history leaves the index, throws, and this brings
+                // the index back to slot 9.
                 choixPositionSauvegardeCommande--;
                 LB_Console.ScrollIntoView(LB_Console.Items[LB_Console.Items.Count - 1]);
                 LB_Console.UpdateLayout();
@@ -430,14 +431,22 @@ namespace Console_WP7
             }
 
             WebClient webClient = new WebClient();
-            webClient.OpenReadAsync(new Uri(URL));
+            try
+            {
+                webClient.OpenReadAsync(new Uri(URL));
+            }
+            catch (UriFormatException ew)
+            {
+                LB_Console.Items.Add("Error Ping Serveur \n" + ew.Message + "\n");
+            }
             webClient.OpenReadCompleted += new OpenReadCompletedEventHandler(webClient_OpenReadCompleted);
         }
 
         /// <summary>
         /// Shows everything after the first line that contains "&lt;PRE&gt;". If the page has no
         /// such line, ReadLine returns null and Contains throws NullReferenceException, which is
-        /// reported below.
+        /// reported below. A failed request makes e.Result throw a TargetInvocationException that
+        /// holds the WebException.
         /// </summary>
         public void webClient_OpenReadCompleted(object sender, OpenReadCompletedEventArgs e)
         {
@@ -474,9 +483,9 @@ namespace Console_WP7
                 LB_Console.Items.Add(new TextBlock());
                 LB_Console.Items.Add(TB_CLignoteur);
             }
-            catch (WebException ew)
+            catch (System.Reflection.TargetInvocationException ew)
             {
-                LB_Console.Items.Add("Error Ping Serveur \n" + ew.Message+"\n");
+                LB_Console.Items.Add("Error Ping Serveur \n" + ew.InnerException.Message+"\n");
                 LB_Console.Items.Add(new TextBlock());
                 LB_Console.Items.Add(TB_CLignoteur);
             }
@@ -495,7 +504,8 @@ namespace Console_WP7
         /// <summary>
         /// Parses a traceroute results page in a fixed order. First it reads the header text up to
         /// "&lt;", then the destination after the second "TraceRoute to", then the bracketed part.
-        /// After that it reads table cells until "Trace aborted" or "Trace complete" appears.
+        /// After that it reads table cells until "Trace aborted" or "Trace complete" appears. Each
+        /// loop also stops at the end of the text, so a page without the markers ends the parse.
         /// </summary>
         void webClient1_OpenReadCompleted(object sender, OpenReadCompletedEventArgs e)
         {
@@ -521,7 +531,7 @@ namespace Console_WP7
                     strm = new StringReader(donneesligne);
                     // Reads one character at a time until '<', so donneesligne1 ends with '<',
                     // which TrimEnd removes.
-                    while( caractere[0] != '<')
+                    while( caractere[0] != '<' && strm.Peek() >= 0)
                     {
                         strm.ReadBlock(caractere, 0, 1);
                         donneesligne1 = donneesligne1 + new string(caractere);
@@ -529,7 +539,7 @@ namespace Console_WP7
 
                     ResultatImprime = ResultatImprime + donneesligne1.TrimEnd('<') +"\n\n";
                     donneesligne1 = "";
-                    while (!donneesligne1.Contains("TraceRoute to"))
+                    while (!donneesligne1.Contains("TraceRoute to") && strm.Peek() >= 0)
                     {
                         strm.ReadBlock(caractere, 0, 1);
                         donneesligne1 = donneesligne1 + new string(caractere);
@@ -538,7 +548,7 @@ namespace Console_WP7
                     // Resets the sentinel so the '<' left from the previous loop does not end the
                     // next loop at once.
                     caractere[0] = ' ';
-                    while (caractere[0] != '<')
+                    while (caractere[0] != '<' && strm.Peek() >= 0)
                     {
                         strm.ReadBlock(caractere, 0, 1);
                         donneesligne1 = donneesligne1 + new string(caractere);
@@ -546,13 +556,13 @@ namespace Console_WP7
                     
                     ResultatImprime = ResultatImprime + "Tracert Destination: " + donneesligne1.TrimEnd('<') +"\n\n";
 
-                    while (caractere[0] != '[')
+                    while (caractere[0] != '[' && strm.Peek() >= 0)
                     {
                         strm.ReadBlock(caractere, 0, 1);
                         donneesligne1 = donneesligne1 + new string(caractere);
                     }
                     donneesligne1 = "";
-                    while (caractere[0] != ']')
+                    while (caractere[0] != ']' && strm.Peek() >= 0)
                     {
                         strm.ReadBlock(caractere, 0, 1);
                         donneesligne1 = donneesligne1 + new string(caractere);
@@ -570,16 +580,16 @@ namespace Console_WP7
                     caractere[0] = ' ';
                     // Each pass skips to the next '>' and, unless a tag follows at once, collects
                     // the cell text up to the next '<'.
-                    while (!ResultatImprime.Contains("Trace aborted") && !ResultatImprime.Contains("Trace complete"))
+                    while (!ResultatImprime.Contains("Trace aborted") && !ResultatImprime.Contains("Trace complete") && strm.Peek() >= 0)
                     {
                         indexResultatLigne = 0;
-                        while (caractere[0] != '>')
+                        while (caractere[0] != '>' && strm.Peek() >= 0)
                         {
                             strm.Read(caractere, 0, 1);
                         }
                         if (strm.Peek() != '<' && !ResultatImprime.Contains("Trace aborted") && !ResultatImprime.Contains("Trace complete") && !donneesligne1.Contains("<"))
                         {
-                            while (!donneesligne1.Contains("<")&&( !ResultatImprime.Contains("Trace aborted") && !ResultatImprime.Contains("Trace complete")) )
+                            while (!donneesligne1.Contains("<")&&( !ResultatImprime.Contains("Trace aborted") && !ResultatImprime.Contains("Trace complete")) && strm.Peek() >= 0)
                             {
                                 strm.Read(caractere, 0, 1);
                                 donneesligne1 = donneesligne1 + new string(caractere);
@@ -630,6 +640,13 @@ namespace Console_WP7
                 LB_Console.Items.Add(new TextBlock());
                 LB_Console.Items.Add(TB_CLignoteur);
             }
+            catch (System.Reflection.TargetInvocationException bb)
+            {
+                // The request failed, and e.Result throws with the WebException inside
+                MessageBox.Show(bb.InnerException.Message + "\nInvalid Target ?");
+                LB_Console.Items.Add(new TextBlock());
+                LB_Console.Items.Add(TB_CLignoteur);
+            }
         }
 
 
@@ -658,6 +675,16 @@ namespace Console_WP7
             char[] Mailchar1 = null;
             int IndexCaracterPointTetxt = 0;
             int NumberIndexPointGein = 0;
+            int PositionFenetre = 0;
+
+            // A failed request (no network) leaves no result to read
+            if (e.Error != null)
+            {
+                LB_Console.Items.Add("Error IP Query \n" + e.Error.Message + "\n");
+                LB_Console.Items.Add(new TextBlock());
+                LB_Console.Items.Add(TB_CLignoteur);
+                return;
+            }
 
             Mailchar = new char[14];
             Mailchar1 = new char[15];
@@ -667,9 +694,10 @@ namespace Console_WP7
 
                 while (!fintrame && !fintrame1)
                 {
-                    while (sr.Peek() > '9' && sr.Peek() < '0' || sr.Peek() == ' ')
+                    while ((sr.Peek() > '9' || sr.Peek() < '0') && sr.Peek() >= 0 || sr.Peek() == ' ')
                     {
                         sr.Read(caracterepagehtml, 0, 1);
+                        PositionFenetre++;
                         fintrame1 = sr.EndOfStream;
                     }
                    
@@ -690,9 +718,12 @@ namespace Console_WP7
                         fintrame = true;
                     IndexCaracterPointTetxt = 0;
                     NumberIndexPointGein = 0;
-                    // Seeking back 14 undoes the ReadBlock, so the next pass moves the window
-                    // forward by only the characters consumed while skipping.
-                    sr.BaseStream.Seek(-(14), SeekOrigin.Current);
+                    // The reader goes back to one character after the window's start (a byte a
+                    // character in iso-8859-1), and its buffer is dropped, so the next pass moves
+                    // the window forward by one plus the characters consumed while skipping.
+                    PositionFenetre++;
+                    sr.BaseStream.Seek(PositionFenetre, SeekOrigin.Begin);
+                    sr.DiscardBufferedData();
                 }
                 
                 sr.DiscardBufferedData();

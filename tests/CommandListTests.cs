@@ -10,9 +10,10 @@ namespace Console_WP7.Tests
         public void EchoShowsTheMessageAndWritesItToAFile()
         {
             Telephone phone = new Telephone();
-            string sortie = phone.Lancer("echo hello", "echo (Hello World)", "echo (hello World -:]) >> testFile.txt", "type testFile.txt", "echo");
+            string sortie = phone.Lancer("echo hello", "echo  two spaces", "echo (Hello World)", "echo (hello World -:]) >> testFile.txt", "type testFile.txt", "echo");
 
             Assert.Contains("echo hello\nhello\n", sortie);
+            Assert.Contains("echo  two spaces\n two spaces\n", sortie);
             Assert.Contains("echo (Hello World)\nHello World\n", sortie);
             Assert.Contains("Succes write and create file\n", sortie);
             Assert.Contains("type testFile.txt\nhello World -:]\n", sortie);

@@ -38,15 +38,17 @@ namespace Console_WP7.Tests
         public void CopyAndDeleteAFile()
         {
             Telephone phone = new Telephone();
-            string sortie = phone.Lancer("echo (a b) >> t.txt", "copy t.txt c/users/helps", "dir c/users/helps", "del t.txt", "type t.txt", "del t.txt", "copy none.txt c/users");
+            string sortie = phone.Lancer("echo (a b) >> t.txt", "copy t.txt c/users/helps", "copy c/users/helps/t.txt c/users", "dir c/users/helps", "del t.txt", "type t.txt", "del t.txt", "copy none.txt c/users");
 
             Assert.Contains("copy t.txt c/users/helps\nCopy file successful\n", sortie);
+            Assert.Contains("copy c/users/helps/t.txt c/users\nCopy file successful\n", sortie);
             Assert.Contains("*t.txt\n", sortie);
             Assert.Contains("del t.txt\nFile deletion successful\n", sortie);
             Assert.Contains("type t.txt\nEchec read file\n", sortie);
             Assert.Contains("del t.txt\nFile doesn't exist\n", sortie);
             Assert.Contains("copy none.txt c/users\nFile doesn't exist\n", sortie);
             Assert.Equal("a b\n", File.ReadAllText(phone.Store("c/users/Helps/t.txt")).Replace("\r\n", "\n"));
+            Assert.True(File.Exists(phone.Store("c/users/t.txt")));
             Assert.False(File.Exists(phone.Store("c/t.txt")));
         }
 

@@ -62,13 +62,13 @@ namespace Console_WP7.Tests
         }
 
         [Fact]
-        public void PingReportsAPageWithoutPreAHostThatDoesNotAnswerAndNoHost()
+        public void PingReportsAPageWithoutPreAHostThatDoesNotAnswerABadHostAndNoHost()
         {
             int port = PortLibre();
             int ferme = PortLibre();
-            string sortie = AvecServeur("<html>no pre</html>\n", port, "ping 127.0.0.1:" + port + "/page", "ping 127.0.0.1:" + ferme + "/", "ping", "pwd");
+            string sortie = AvecServeur("<html>no pre</html>\n", port, "ping 127.0.0.1:" + port + "/page", "ping 127.0.0.1:" + ferme + "/", "ping /?", "ping", "pwd");
 
-            Assert.Equal(2, Telephone.Compter(sortie, "Error Ping Serveur \n"));
+            Assert.Equal(3, Telephone.Compter(sortie, "Error Ping Serveur \n"));
             Assert.Contains("ping\nCommand no complete, please tape\n", sortie);
             Assert.Contains("Current Path :\nc/\n", sortie);
         }

@@ -12,9 +12,11 @@ namespace Console_WP7.Tests
             Telephone phone = new Telephone();
             Directory.CreateDirectory(Path.Combine(phone.Dossier, "Music"));
             File.WriteAllText(Path.Combine(phone.Dossier, "Music", "My Song.wav"), "");
+            File.WriteAllText(Path.Combine(phone.Dossier, "Music", "Who?.wav"), "");
 
             string sortie = phone.Lancer();
 
+            Assert.Contains("Echec get and write media files in isolatedStorage\n", sortie);
             Assert.Contains("Console WP7 Demo v.1.3\nPelvatra Studio\n", sortie);
             string user = "c/users/" + Environment.MachineName.Replace(" ", "") + "/";
             foreach (string dossier in new[] { "c/root/Infos", "c/users/Helps", "c/users/Scripts", user + "documents", user + "video", user + "image" })

@@ -1,8 +1,10 @@
 // Stand-in for the isolated storage of Windows Phone 7 (the framework's GetUserStoreForApplication
 // refuses here for want of an application identity): the members src/ calls, over the real folder
 // IsolatedStore/ under the phone folder. As on the phone, names match whatever their case, '\' and
-// '/' both separate, repeated separators count once, the empty path is the store's root, and a
-// missing file or folder raises IsolatedStorageException.
+// '/' both separate, repeated separators count once, ".." goes no higher than the store's root,
+// the empty path is the store's root, a missing file or folder, or a folder opened as a file,
+// raises IsolatedStorageException, and a file name with a character that Windows refuses in names
+// raises ArgumentException.
 using System.Linq;
 using System.Text.RegularExpressions;
 using PhoneStandIn;
@@ -12,6 +14,7 @@ namespace System.IO.IsolatedStorage
     public sealed class IsolatedStorageFile
     {
         static readonly char[] Separateurs = { '\\', '/' };
+        static readonly char[] Interdits = "\"<>|:*?".ToCharArray();
         readonly string racine;
 
         IsolatedStorageFile(string racine)
@@ -72,13 +75,19 @@ namespace System.IO.IsolatedStorage
 
         /// <summary>
         /// The real path of a store path: each part takes the name of the entry that matches it
-        /// whatever its case, or stays as it is written where none does.
+        /// whatever its case, or stays as it is written where none does. As on the phone, ".."
+        /// goes no higher than the store's root.
         /// </summary>
         string Chemin(string path)
         {
             string reel = racine;
             foreach (string partie in path.Split(Separateurs, StringSplitOptions.RemoveEmptyEntries))
             {
+                if (partie == "..")
+                {
+                    reel = reel == racine ? racine : Path.GetDirectoryName(reel);
+                    continue;
+                }
                 string existant = Directory.Exists(reel) ? Directory.GetFileSystemEntries(reel).FirstOrDefault(e => string.Equals(Path.GetFileName(e), partie, StringComparison.OrdinalIgnoreCase)) : null;
                 reel = existant ?? Path.Combine(reel, partie);
             }
@@ -88,6 +97,14 @@ namespace System.IO.IsolatedStorage
         // The real path of a file to open: its folder must exist, and the file too unless the mode creates it
         internal string CheminFichier(string path, FileMode mode)
         {
+            if (path.IndexOfAny(Interdits) >= 0 || path.Any(char.IsControl))
+            {
+                throw new ArgumentException("Illegal characters in path '" + path + "'");
+            }
+            if (DirectoryExists(path))
+            {
+                throw new IsolatedStorageException("'" + path + "' is a folder of the isolated store");
+            }
             Exiger(DirectoryExists(path.Substring(0, path.LastIndexOfAny(Separateurs) + 1)), path);
             Exiger(FileExists(path) || (mode != FileMode.Open && mode != FileMode.Truncate), path);
             return Chemin(path);

@@ -1,7 +1,8 @@
 // Stand-in for the WebClient of Windows Phone 7, shadowing the framework's (which marks
 // AllowWriteStreamBuffering as an error and raises its events on its own threads). The request
 // runs in the background through the framework's WebRequest; OpenReadCompleted is raised later
-// through the Dispatcher, on the UI thread, as the phone does.
+// through the Dispatcher, on the UI thread, as the phone does. When the request failed, Error holds
+// its WebException and reading Result throws a TargetInvocationException around it, as on the phone.
 using System.IO;
 using System.Threading;
 using System.Windows.Threading;
@@ -64,14 +65,15 @@ namespace System.Net
             this.erreur = erreur;
         }
 
-        // When the request failed, reading the result throws its error
+        public Exception Error { get { return erreur; } }
+
         public Stream Result
         {
             get
             {
                 if (erreur != null)
                 {
-                    throw erreur;
+                    throw new Reflection.TargetInvocationException(erreur);
                 }
                 return resultat;
             }
