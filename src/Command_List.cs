@@ -280,8 +280,7 @@ namespace Console_WP7
                 try{
                 using (StreamWriter output = new StreamWriter(new IsolatedStorageFileStream("c\\users\\Helps\\readme.txt", FileMode.Create, FileAccess.Write, storeC)))
                 {
-                    string s = HelpReadMe;
-                    output.WriteLine(s);
+                    output.WriteLine(HelpReadMe);
                     output.Close();
                 }
                 }catch (IsolatedStorageException e){
@@ -390,8 +389,7 @@ namespace Console_WP7
 
                 using (StreamWriter output = new StreamWriter(new IsolatedStorageFileStream(path, FileMode.Create, FileAccess.Write, storeC)))
                 {
-                    string s = ResultatParenthese;
-                    output.WriteLine(s);
+                    output.WriteLine(ResultatParenthese);
                     // A message of a single space counts as "create only": the text shown is set
                     // to "Succes create file". Any other message reports a write.
                     if (ResultatParenthese == " ")
@@ -1548,14 +1546,12 @@ namespace Console_WP7
                                         StreamReader reader = new StreamReader(file);
                                         int cpt = 0;
                                         string sresultat = "";
-                                        int itab = 0;
                                         // The first pass only counts lines, so that the second
                                         // pass after rewinding runs exactly that many commands.
                                         while (reader.EndOfStream == false)
                                         {
                                             reader.ReadLine();
                                             cpt++;
-                                            itab++;
                                         }
                                         string[] tabexec = new string[cpt];
 
@@ -1579,7 +1575,6 @@ namespace Console_WP7
                                             sresultat = sresultat + "\n" + Resultat_Commande;
                                         }
 
-                                        Resultat_Commande = "";
                                         Resultat_Commande = "Succes execute '*.bat' file : " + Commande[1] + "\n" +sresultat;
                                     }
 
@@ -1681,12 +1676,10 @@ namespace Console_WP7
                                 StreamReader reader = new StreamReader(file);
                                 int cpt = 0;
                                 string sresultat = "";
-                                int itab = 0;
                                 while (reader.EndOfStream == false)
                                 {
                                     reader.ReadLine();
                                     cpt++;
-                                    itab++;
                                 }
                                 string[] tabexec = new string[cpt];
                                 reader.BaseStream.Position = 0;
@@ -1700,7 +1693,6 @@ namespace Console_WP7
 
                                     sresultat = sresultat + "\n" + Resultat_Commande;
                                 }
-                                Resultat_Commande = "";
                                 Resultat_Commande = "Succes execute '*.bat' file : " + Commande[0] + "\n" + sresultat;
                             }
                             } //inverse, si le lfichier est faux ou l'extension du format est faux
@@ -1932,26 +1924,24 @@ namespace Console_WP7
             //Create the title in first Column and the Descriptif in the second one, shifting the two title by a indice
             for (int i = 0; i < nbrTxtBox; i++)
             {
-                des = new TextBlock
+                textBlock = new TextBlock
                 {
                     Text = titre[i] + "\n",
                     TextAlignment = TextAlignment.Left,
                     TextWrapping = TextWrapping.Wrap,
 
                 };
-                textBlock = des;
                 textBlock.Foreground = new SolidColorBrush(Color.FromArgb(255, 192, 192, 192));
 
                 textBlock.TextWrapping = TextWrapping.Wrap;
 
-                TextBlock text = new TextBlock
+                des = new TextBlock
                 {
                     Text = descr[i] + "\n",
                     Width = 400,
                     TextAlignment = TextAlignment.Left,
                     TextWrapping = TextWrapping.Wrap
                 };
-                des = text;
                 des.Foreground = new SolidColorBrush(Color.FromArgb(255, 98, 146, 154));
 
                 g.Children.Add(textBlock);
@@ -2031,18 +2021,16 @@ namespace Console_WP7
             // For create the title in first Column and the Descriptif in the second one,
             for (int i = 0; i < nbrTxtBox; i++)
             {
-                des = new TextBlock
+                textBlock = new TextBlock
                 {
                     Text = titre[i],
                 };
-                textBlock = des;
                 textBlock.Foreground = new SolidColorBrush(Color.FromArgb(255, 192, 192, 192));
 
-                TextBlock text = new TextBlock
+                des = new TextBlock
                 {
                     Text = descriptif[i],
                 };
-                des = text;
                 des.Foreground = new SolidColorBrush(Color.FromArgb(255, 98, 146, 154));
 
                 g.Children.Add(textBlock);

@@ -213,8 +213,7 @@ namespace Console_WP7
         /// </summary>
         private void buttonF2_Click(object sender, RoutedEventArgs e)
         {
-            string test="";
-            test=SauvegardeCommande[PositionSauvegardeCommande].ToLower();
+            string test = SauvegardeCommande[PositionSauvegardeCommande].ToLower();
             // The cast assumes the item just above the cursor is a TextBlock. Plain string items
             // added elsewhere would not satisfy it.
             TextBlock Ecriture = (TextBlock)LB_Console.Items[LB_Console.Items.Count - 2];
@@ -235,10 +234,9 @@ namespace Console_WP7
             {
                 if (choixPositionSauvegardeCommande > 0 && SauvegardeCommande[choixPositionSauvegardeCommande - 1].Length > 0)
                 {
-                    choixPositionSauvegardeCommande--;;
+                    choixPositionSauvegardeCommande--;
                 }
-                string test = "";
-                test = SauvegardeCommande[choixPositionSauvegardeCommande].ToLower();
+                string test = SauvegardeCommande[choixPositionSauvegardeCommande].ToLower();
                 ttbx_Command.Text = test.Trim();
                 TextBlock Ecriture = (TextBlock)LB_Console.Items[LB_Console.Items.Count - 2];
                 Ecriture.Text = test.Trim();
@@ -266,8 +264,7 @@ namespace Console_WP7
                 {
                     choixPositionSauvegardeCommande++;
                 }
-                string test = "";
-                test = SauvegardeCommande[choixPositionSauvegardeCommande].ToLower();
+                string test = SauvegardeCommande[choixPositionSauvegardeCommande].ToLower();
                 ttbx_Command.Text = test.Trim();
                 TextBlock Ecriture = (TextBlock)LB_Console.Items[LB_Console.Items.Count - 2];
                 Ecriture.Text = test.Trim();
@@ -451,13 +448,11 @@ namespace Console_WP7
         public void webClient_OpenReadCompleted(object sender, OpenReadCompletedEventArgs e)
         {
 
-            string Contenupagehtml = "";
             string donneesligne = "";
             try
             {
                 using (StreamReader sr = new StreamReader(e.Result, Encoding.GetEncoding("iso-8859-1")))
                 {
-                    StringReader strm = new StringReader(Contenupagehtml);
                     while (!donneesligne.Contains("<PRE>"))
                     {
                         donneesligne = sr.ReadLine();
@@ -510,13 +505,11 @@ namespace Console_WP7
         void webClient1_OpenReadCompleted(object sender, OpenReadCompletedEventArgs e)
         {
 
-            char[] caractere = null;
-            caractere = new char[1];
+            char[] caractere = new char[1];
             string Contenupagehtml = "";
             string donneesligne = "";
             string donneesligne1 = "";
             string ResultatImprime = "";
-            caractere = new char[1];
             try
             {
                 using (StreamReader sr = new System.IO.StreamReader(e.Result, Encoding.GetEncoding("iso-8859-1")))
@@ -573,7 +566,6 @@ namespace Console_WP7
                     LB_Console.Items.Add(ResultatImprime);
                     ResultatImprime = "";
                     LB_Console.Items.Add("(MS)\t\t(MS)\t\t(I.P)\t\t\t\t\t\t\t\t\t\t(Host)");
-                    int indexResultatLigne = 0;
                     int indexNombreResultatsLigne = 0;
                     donneesligne = "";
                     //teste si le bloc contient le dernier charactere
@@ -582,7 +574,6 @@ namespace Console_WP7
                     // the cell text up to the next '<'.
                     while (!ResultatImprime.Contains("Trace aborted") && !ResultatImprime.Contains("Trace complete") && strm.Peek() >= 0)
                     {
-                        indexResultatLigne = 0;
                         while (caractere[0] != '>' && strm.Peek() >= 0)
                         {
                             strm.Read(caractere, 0, 1);
@@ -593,7 +584,6 @@ namespace Console_WP7
                             {
                                 strm.Read(caractere, 0, 1);
                                 donneesligne1 = donneesligne1 + new string(caractere);
-                                indexResultatLigne++;
                             }
                             donneesligne1.Replace(" &nbsp;","");
                             donneesligne1=donneesligne1.Replace("&nbsp;","");
@@ -622,7 +612,6 @@ namespace Console_WP7
                                  indexNombreResultatsLigne = 0;
                                                                  
                              }
-                            indexResultatLigne = 0;
                         }
                         caractere[0] = ' ';
                         donneesligne1 = "";
