@@ -1636,10 +1636,10 @@ namespace Console_WP7
             /* Execute BAT file without start function */
             else
             {
-                char c6 = ' ';
-                char c8 = ' ';
-                char c9 = ' ';
-                char c10 = ' ';
+                char c1 = ' ';
+                char c2 = ' ';
+                char c3 = ' ';
+                char c4 = ' ';
 
                 for (int i = 1; i < Commande.Length; i++)
                 {
@@ -1654,10 +1654,10 @@ namespace Console_WP7
                 if (Commande[0].Length >= 5)
                 {
 
-                    c6 = Commande[0][Commande[0].Length - 1];
-                    c8 = Commande[0][Commande[0].Length - 2];
-                    c9 = Commande[0][Commande[0].Length - 3];
-                    c10 = Commande[0][Commande[0].Length - 4];
+                    c1 = Commande[0][Commande[0].Length - 1];
+                    c2 = Commande[0][Commande[0].Length - 2];
+                    c3 = Commande[0][Commande[0].Length - 3];
+                    c4 = Commande[0][Commande[0].Length - 4];
 
                     Commande[0] = Commande[0].Replace("\n", "");
 
@@ -1669,7 +1669,7 @@ namespace Console_WP7
                     try
                     {
                        
-                        if (storeC.FileExists(Commande[0].ToLower().Replace("\n", "")) == true && c6 == 't' && c8 == 'a' && c9 == 'b' && c10 == '.')
+                        if (storeC.FileExists(Commande[0].ToLower().Replace("\n", "")) == true && c1 == 't' && c2 == 'a' && c3 == 'b' && c4 == '.')
                             {
                             using (IsolatedStorageFileStream file = new IsolatedStorageFileStream(Commande[0], FileMode.Open, storeC))
                             {

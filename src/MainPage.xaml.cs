@@ -213,12 +213,12 @@ namespace Console_WP7
         /// </summary>
         private void buttonF2_Click(object sender, RoutedEventArgs e)
         {
-            string test = SauvegardeCommande[PositionSauvegardeCommande].ToLower();
+            string commandeRappelee = SauvegardeCommande[PositionSauvegardeCommande].ToLower();
             // The cast assumes the item just above the cursor is a TextBlock. Plain string items
             // added elsewhere would not satisfy it.
             TextBlock Ecriture = (TextBlock)LB_Console.Items[LB_Console.Items.Count - 2];
-            Ecriture.Text=test.Trim();
-            ttbx_Command.Text = test.Trim();
+            Ecriture.Text=commandeRappelee.Trim();
+            ttbx_Command.Text = commandeRappelee.Trim();
             LB_Console.UpdateLayout();
             LB_Console.ScrollIntoView(LB_Console.Items[LB_Console.Items.Count - 1]);
             LB_Console.UpdateLayout();
@@ -236,10 +236,10 @@ namespace Console_WP7
                 {
                     choixPositionSauvegardeCommande--;
                 }
-                string test = SauvegardeCommande[choixPositionSauvegardeCommande].ToLower();
-                ttbx_Command.Text = test.Trim();
+                string commandeRappelee = SauvegardeCommande[choixPositionSauvegardeCommande].ToLower();
+                ttbx_Command.Text = commandeRappelee.Trim();
                 TextBlock Ecriture = (TextBlock)LB_Console.Items[LB_Console.Items.Count - 2];
-                Ecriture.Text = test.Trim();
+                Ecriture.Text = commandeRappelee.Trim();
                 LB_Console.UpdateLayout();
                 LB_Console.ScrollIntoView(LB_Console.Items[LB_Console.Items.Count - 1]);
                 LB_Console.UpdateLayout();
@@ -264,10 +264,10 @@ namespace Console_WP7
                 {
                     choixPositionSauvegardeCommande++;
                 }
-                string test = SauvegardeCommande[choixPositionSauvegardeCommande].ToLower();
-                ttbx_Command.Text = test.Trim();
+                string commandeRappelee = SauvegardeCommande[choixPositionSauvegardeCommande].ToLower();
+                ttbx_Command.Text = commandeRappelee.Trim();
                 TextBlock Ecriture = (TextBlock)LB_Console.Items[LB_Console.Items.Count - 2];
-                Ecriture.Text = test.Trim();
+                Ecriture.Text = commandeRappelee.Trim();
                 LB_Console.ScrollIntoView(LB_Console.Items[LB_Console.Items.Count - 1]);
                 LB_Console.UpdateLayout();
                 lastMessageSauvagarde = true;
@@ -660,10 +660,10 @@ namespace Console_WP7
             bool fintrame = false;
             bool fintrame1 = false;
             char[] caracterepagehtml = null;
-            char[] Mailchar = null;
-            char[] Mailchar1 = null;
-            int IndexCaracterPointTetxt = 0;
-            int NumberIndexPointGein = 0;
+            char[] SuiteFenetre = null;
+            char[] Fenetre = null;
+            int NombreChiffres = 0;
+            int NombrePoints = 0;
             int PositionFenetre = 0;
 
             // A failed request (no network) leaves no result to read
@@ -675,8 +675,8 @@ namespace Console_WP7
                 return;
             }
 
-            Mailchar = new char[14];
-            Mailchar1 = new char[15];
+            SuiteFenetre = new char[14];
+            Fenetre = new char[15];
             caracterepagehtml = new char[1];
             using (System.IO.StreamReader sr = new System.IO.StreamReader(e.Result, Encoding.GetEncoding("iso-8859-1")))
             {
@@ -690,23 +690,23 @@ namespace Console_WP7
                         fintrame1 = sr.EndOfStream;
                     }
                    
-                    caracterepagehtml.CopyTo(Mailchar1, 0);
-                    sr.ReadBlock(Mailchar, 0, 14);
+                    caracterepagehtml.CopyTo(Fenetre, 0);
+                    sr.ReadBlock(SuiteFenetre, 0, 14);
                     if (sr.EndOfStream)
                         fintrame1 = true;
-                    Mailchar.CopyTo(Mailchar1, 1);
+                    SuiteFenetre.CopyTo(Fenetre, 1);
                     // Only the first 14 of the 15 window characters are counted.
                     for (int ir = 0; ir < 14; ir++)
                     {
-                        if (Mailchar1[ir] >= '0' && Mailchar1[ir] <= '9')
-                            IndexCaracterPointTetxt++;
-                        else if ((Mailchar1[ir] == '.'))
-                            NumberIndexPointGein++;
+                        if (Fenetre[ir] >= '0' && Fenetre[ir] <= '9')
+                            NombreChiffres++;
+                        else if ((Fenetre[ir] == '.'))
+                            NombrePoints++;
                     }
-                    if (IndexCaracterPointTetxt >= 4 && IndexCaracterPointTetxt <= 15 && NumberIndexPointGein == 3)
+                    if (NombreChiffres >= 4 && NombreChiffres <= 15 && NombrePoints == 3)
                         fintrame = true;
-                    IndexCaracterPointTetxt = 0;
-                    NumberIndexPointGein = 0;
+                    NombreChiffres = 0;
+                    NombrePoints = 0;
                     // The reader goes back to one character after the window's start (a byte a
                     // character in iso-8859-1), and its buffer is dropped, so the next pass moves
                     // the window forward by one plus the characters consumed while skipping.
@@ -727,7 +727,7 @@ namespace Console_WP7
                 LB_Console.Items.Add("Adresse IPV-4 Internet :\n");
                 // The printed address is the whole window trimmed of spaces, so characters next to
                 // the address can remain in it.
-                LB_Console.Items.Add("[" + new string(Mailchar1).Trim() +"]");
+                LB_Console.Items.Add("[" + new string(Fenetre).Trim() +"]");
                 LB_Console.Items.Add("__________________________________________");
                 LB_Console.Items.Add(new TextBlock());
                 LB_Console.Items.Add(TB_CLignoteur);
